@@ -91,7 +91,7 @@ namespace UnityEngine
     {
         public Texture texture;
         public Rect pixelInset;
-        public Color color;
+        public Color color = new Color(.5f, .5f, .5f, .5f);
     }
 
     public class Texture : Object { }
