@@ -45,7 +45,8 @@ public static class Example
                 Engine.Frame();
                 break;
             case "wait":
-                for (float waited = 0; waited < float.Parse(words[1]); waited += Engine.step) Engine.Frame();
+                float seconds = float.Parse(words[1]);
+                for (float waited = 0; waited < seconds; waited += Engine.step) Engine.Frame();
                 break;
             case "show":
                 Show();
