@@ -27,7 +27,7 @@ public class LevelSelection : MonoBehaviour {
 
 			PlayerPrefs.SetInt("Room "+(i+1).ToString(),toUnlock);
 		}
-		PlayerPrefs.SetInt ("Room ",1);
+		PlayerPrefs.SetInt ("Room 1",1);
 		// Saves now so the unlock flags persist even if the app quits before Unity's own save.
 		PlayerPrefs.Save();
 	}
@@ -58,11 +58,11 @@ public class LevelSelection : MonoBehaviour {
 			// GetInt returns 0 for a missing key, so a room never written here counts as locked.
 			if (PlayerPrefs.GetInt("Room "+(i+1).ToString()) == 1)
 			{
-				if (GUILayout.Button("Room 1"))
+				if (i == 0 && GUILayout.Button("Room 1"))
 				{
 					Application.LoadLevel(5);
 				}
-				if (GUILayout.Button("Room 2"))
+				if (i == 1 && GUILayout.Button("Room 2"))
 				{
 					Application.LoadLevel(4);
 				}

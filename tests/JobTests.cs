@@ -178,30 +178,28 @@ public class JobTests
     }
 
     [Fact] // job 12
-    public void RoomKeysAreWrittenWhereMissingInABuildAndOnEveryRunInTheEditor()
+    public void RoomKeysAreWrittenWhereMissingInABuildAndOnEveryRunInTheEditorAndRoomOneIsUnlocked()
     {
-        PlayerPrefs.SetInt("Room 1", 1);
+        PlayerPrefs.SetInt("Room 2", 1);
         Example.Open(2);
         Assert.Equal(1, PlayerPrefs.GetInt("Room 1"));
-        Assert.True(PlayerPrefs.HasKey("Room 2"));
-        Assert.Equal(1, PlayerPrefs.GetInt("Room "));
+        Assert.Equal(1, PlayerPrefs.GetInt("Room 2"));
 
         Application.isEditor = true;
         Example.Open(2);
-        Assert.Equal(0, PlayerPrefs.GetInt("Room 1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Room 2"));
     }
 
     [Fact] // job 13
-    public void RoomSelectionDrawsUnlockedRoomsAndLoadsTheirScenes()
+    public void RoomSelectionDrawsOneButtonPerUnlockedRoomAndLoadsItsScene()
     {
         Example.Open(2);
-        Assert.Equal(new[] { "Back to Menu" }, Texts());
-        PlayerPrefs.SetInt("Room 1", 1);
-        Example.Run("wait 0.02");
-        Assert.Equal(new[] { "Back to Menu", "Room 1", "Room 2" }, Texts());
+        Assert.Equal(new[] { "Back to Menu", "Room 1" }, Texts());
         Click("Room 1");
         Assert.Equal(5, Application.loadedLevel);
+        PlayerPrefs.SetInt("Room 2", 1);
         Example.Open(2);
+        Assert.Equal(new[] { "Back to Menu", "Room 1", "Room 2" }, Texts());
         Click("Room 2");
         Assert.Equal(4, Application.loadedLevel);
         Example.Open(2);
