@@ -79,7 +79,7 @@ public class Menu : MonoBehaviour
                     // a volume change takes effect on the next click.
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
                     Application.LoadLevel(2);
                 }
@@ -90,7 +90,7 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
 
                     // Scene numbers are lastPlayedLevel + 3. With 0 or 1 the game loads scene 3 or
@@ -115,14 +115,14 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = true;
                 }
                 if (GUI.Button(new Rect(Screen.width * .67f, Screen.height * .84f, Screen.width * .15f, Screen.height*.12f), "Credits"))
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
                     Application.LoadLevel(1);
                 }
@@ -136,7 +136,7 @@ public class Menu : MonoBehaviour
                 GUI.Label(new Rect(Screen.height*.07f, Screen.height*.8f, Screen.width*.5f, Screen.height*.2f), "Midnight Terrors",titleLook);
 
                 titleLook.fontSize = (int)(Screen.height / 38.0f);
-                GUI.Label(new Rect(Screen.height * .07f, Screen.height * .8f + scaleFactor * 40, Screen.width * .5f, Screen.height * .2f), versionNumber.ToString(), titleLook);
+                GUI.Label(new Rect(Screen.height * .07f, Screen.height * .8f + scaleFactor * 40, Screen.width * .5f, Screen.height * .2f), versionNumber, titleLook);
             }
         }
         else
@@ -152,7 +152,7 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
                     Application.LoadLevel(2);
                 }
@@ -163,7 +163,7 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
 
                     if (lastPlayedLevel + 3 >= 5)
@@ -184,14 +184,14 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = true;
                 }
                 if (GUI.Button(new Rect(Screen.width * .792f, Screen.height * .8f, Screen.width * .15f, Screen.height*.12f), "Credits"))
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                          OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
                     OptionsManagerOld.instance.displayOptions = false;
                     Application.LoadLevel(1);
                 }
@@ -199,7 +199,7 @@ public class Menu : MonoBehaviour
                 {
                     audioSource.volume = OptionsManagerOld.instance.masterVolume *
                                         OptionsManagerOld.instance.effectsVolume;
-                    audioSource.GetComponent<AudioSource>().Play();
+                    audioSource.Play();
 					OptionsManagerOld.instance.displayOptions = false;
 					// GetInt returns 0 when the key is missing, so the first visit stores 1. The
 					// count is saved before it is sent to Mixpanel.
@@ -232,7 +232,7 @@ public class Menu : MonoBehaviour
                 GUI.Label(new Rect(Screen.height*.68f, Screen.height*.56f, Screen.width*.8f, Screen.height*.6f), "Midnight Terrors",titleLook);
 
                 titleLook.fontSize = (int)(Screen.height / 38.0f);
-                GUI.Label(new Rect(Screen.height * .68f, Screen.height * .58f + scaleFactor * 40, Screen.width * .5f, Screen.height * .2f), versionNumber.ToString(), titleLook);
+                GUI.Label(new Rect(Screen.height * .68f, Screen.height * .58f + scaleFactor * 40, Screen.width * .5f, Screen.height * .2f), versionNumber, titleLook);
 			}
 		}
 	}
@@ -259,7 +259,7 @@ public class Menu : MonoBehaviour
 		// The larger ratio is used, so the background covers the whole screen and crops the other
 		// axis. Example: a 1024x768 inset on 1920x1080 gives max(1.875, 1.406) = 1.875, so
 		// 1920x1440, with 180 px hidden above and below.
-		scaleFactor = Mathf.Max(Screen.width / (float)MainMenu.pixelInset.width, Screen.height / (float)MainMenu.pixelInset.height);
+		scaleFactor = Mathf.Max(Screen.width / MainMenu.pixelInset.width, Screen.height / MainMenu.pixelInset.height);
 		
 		var width = MainMenu.pixelInset.width * scaleFactor;
 		var height = MainMenu.pixelInset.height * scaleFactor;
