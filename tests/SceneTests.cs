@@ -3,11 +3,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of the menu, the room selection and the levels, run through the example's scenes and
+// The menu, the room selection and the levels, run through the example's scenes and
 // commands as a user would.
-public class JobTests
+public class SceneTests
 {
-    public JobTests()
+    public SceneTests()
     {
         PlayerPrefs.DeleteAll();
         Application.isEditor = false;
@@ -22,7 +22,7 @@ public class JobTests
 
     static Menu TheMenu() { return UnityEngine.Object.FindObjectsOfType<Menu>().Single(); }
 
-    [Fact] // job 1
+    [Fact]
     public void FirstLaunchStoresLevelZeroAndReadsStartASavedLevelReadsContinue()
     {
         Example.Open(0);
@@ -33,7 +33,7 @@ public class JobTests
         Assert.Contains("Continue", Texts());
     }
 
-    [Fact] // job 2
+    [Fact]
     public void ContinueLoadsTheSceneBelowFiveAndTheTowerSelectorFromFiveOn()
     {
         PlayerPrefs.SetInt("LastPlayedLevel", 1);
@@ -50,7 +50,7 @@ public class JobTests
         Assert.Equal(5, PlayerPrefs.GetInt("IntLevelWanted"));
     }
 
-    [Theory] // jobs 3 and 5
+    [Theory]
     [InlineData("Room Select", 2)]
     [InlineData("Credits", 1)]
     public void AMenuButtonLoadsItsScene(string button, int scene)
@@ -60,7 +60,7 @@ public class JobTests
         Assert.Equal(scene, Application.loadedLevel);
     }
 
-    [Fact] // job 4
+    [Fact]
     public void OptionsShowTheVolumeScreenInsteadOfTheMenuUntilBack()
     {
         Example.Open(0);
@@ -74,7 +74,7 @@ public class JobTests
         Assert.Contains("Options", Texts());
     }
 
-    [Fact] // job 6
+    [Fact]
     public void StoreCountsTheVisitTellsMixpanelAndCreatesOnlyMissingTotals()
     {
         PlayerPrefs.SetInt("Store Counter", 2);
@@ -89,7 +89,7 @@ public class JobTests
         Assert.Equal(7, PlayerPrefs.GetInt("totalGoldPurchases"));
     }
 
-    [Fact] // job 7
+    [Fact]
     public void AVolumeChangedOnTheOptionsScreenIsHeardAtTheNextClick()
     {
         Example.Open(0);
@@ -105,7 +105,7 @@ public class JobTests
         Assert.Equal(0.25f, click.volume);
     }
 
-    [Fact] // job 8
+    [Fact]
     public void TheOriginalLayoutHasNoStoreAndBothDrawTitleAndVersion()
     {
         Example.Open(0);
@@ -121,7 +121,7 @@ public class JobTests
         Assert.Contains("0.2.1", Texts());
     }
 
-    [Fact] // job 9
+    [Fact]
     public void TheBackgroundCoversTheScreenAndTheGlowMatchesIt()
     {
         Example.Open(0);
@@ -129,7 +129,7 @@ public class JobTests
         Assert.Equal(new Rect(-960, -720, 1920, 1440), TheMenu().MainMenuGlow.pixelInset);
     }
 
-    [Fact] // job 10
+    [Fact]
     public void TheSwitchTogglesGlowSoundAndBackgroundAndAwardsEachTime()
     {
         Example.Open(0);
@@ -149,7 +149,7 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("Achievement BedtimeCasey"));
     }
 
-    [Fact] // job 10
+    [Fact]
     public void TheSwitchIgnoresAPressBesideItOrWhileTheOptionsShow()
     {
         Example.Open(0);
@@ -160,7 +160,7 @@ public class JobTests
         Assert.False(PlayerPrefs.HasKey("Achievement BedtimeCasey"));
     }
 
-    [Fact] // job 11
+    [Fact]
     public void TheGlowBlendsTowardsANewRandomBrightnessEveryFlicker()
     {
         Example.Open(0);
@@ -177,7 +177,7 @@ public class JobTests
         Assert.All(alphas, alpha => Assert.InRange(alpha, 0, 1));
     }
 
-    [Fact] // job 12
+    [Fact]
     public void RoomKeysAreWrittenWhereMissingInABuildAndOnEveryRunInTheEditorAndRoomOneIsUnlocked()
     {
         PlayerPrefs.SetInt("Room 2", 1);
@@ -190,7 +190,7 @@ public class JobTests
         Assert.Equal(0, PlayerPrefs.GetInt("Room 2"));
     }
 
-    [Fact] // job 13
+    [Fact]
     public void RoomSelectionDrawsOneButtonPerUnlockedRoomAndLoadsItsScene()
     {
         Example.Open(2);
@@ -207,7 +207,7 @@ public class JobTests
         Assert.Equal(0, Application.loadedLevel);
     }
 
-    [Fact] // job 14
+    [Fact]
     public void Fire2DestroysTheMonstersItKillsAndSparesTheRest()
     {
         Example.Open(3);
